@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class nodestroy : MonoBehaviour {
+
+		private static nodestroy instance2 = null;
+		public static nodestroy Instance {
+				get {
+						return instance2;
+				}
+		}
+	/// <summary>
+	/// Resets timeScale so a scene entered while paused or in slowed tutorial time runs normally.
+	/// </summary>
+	void Awake ()
+	{
+		Time.timeScale = 1;
+		GameObject diing = GameObject.Find ("GameMusic");
+		
+		// The other music object is removed first so two tracks never play together.
+		if (diing) {
+			Destroy (diing);
+				}
+				// A second copy loaded with a new scene destroys itself and keeps the persistent
+				// one.
+				if (instance2 != null && instance2 != this) {
+						Destroy (this.gameObject);
+						return;
+		} else {
+						instance2 = this;
+				}
+				DontDestroyOnLoad (this.gameObject);
+		}
+	
+	void Update () {
+		// Re-read every frame so a music toggle takes effect without reloading the scene.
+		if (SaveManager.GetMusic () == 1) {
+						GetComponent<AudioSource> ().volume = 1;
+				} else {
+						GetComponent<AudioSource> ().volume = 0;
+		}
+		
+		
+	}
+}
