@@ -6,7 +6,7 @@ using UnityEngine;
 /// Renaming any key string orphans saved data already on devices, so keys must stay exactly as
 /// written, including the space in "Start Speed" and the spelling "Equiped".
 /// </summary>
-public static class SaveManager
+public class SaveManager : MonoBehaviour
 {
     /// <summary>
     /// These fields start at 0, which matches the values CreateData writes for them. CreateData

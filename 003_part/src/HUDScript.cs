@@ -124,6 +124,7 @@ public class HUDScript : MonoBehaviour
         inter_timer = System.DateTime.Now;
         // These counters are static and outlive scene reloads, so each run starts by zeroing them.
         mancare = fructe = carne = piatra = dinosariti = 0; //making sure the in-game resources are back to zero
+        pickedPower = -1; //no power-up picked yet; 0 would count as a magnet
         dino = new int[5];
         pu = 0;
         fredpos = 0f;
@@ -135,10 +136,6 @@ public class HUDScript : MonoBehaviour
         controls[2].guiTexture.texture = pauseresume[0]; //gui pause icon
 
         EnableDisable(missionScr, true);
-        // The repeat rate is far below a frame, so StatCounting advances its tallies about once
-        // per frame; Invoke timing uses scaled time, so the tally also stops while Time.timeScale
-        // is 0.
-        InvokeRepeating("StatCounting", 0.0001f, 0.0001f); //method that displays the text
         MissionTextsManager(); //manages the amout fo text to be displayed on the mission menu
         //resetting missions data
         missions[SaveManager.GetCurrentLVL() - 1].completed[0] = false;
@@ -154,6 +151,8 @@ public class HUDScript : MonoBehaviour
     void Update()
     {
         EndLevel();
+        // Every frame, whatever Time.timeScale: both end screens come with the game frozen.
+        StatCounting(); //method that displays the text
         // Stats only refresh when the parent camera renders; mission checks in EndLevel still run
         // every frame.
         if (transform.parent.camera.enabled)
@@ -309,6 +308,21 @@ public class HUDScript : MonoBehaviour
         EnableDisable(controls[0], false);
         EnableDisable(controls[1], false);
         EnableDisable(controls[2], false);
+        SaveResults(false);
+    }
+
+    //adds this run's results to the saved totals, once, when its end screen or end-level screen shows
+    void SaveResults(bool finished)
+    {
+        if (resultsSaved)
+            return;
+        resultsSaved = true;
+        PlayerPrefs.SetInt("MancareTotala", PlayerPrefs.GetInt("MancareTotala", 0) + mancare);
+        SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() + mancare);
+        SaveManager.SetDistantaTotala(SaveManager.GetDistantaTotala() + (int)fredpos);
+        SaveManager.SetDinoskilled(SaveManager.GetDinoskilled() + dino[0]);
+        if (finished && SaveManager.GetLocked() < SaveManager.GetCurrentLVL() + 1)
+            SaveManager.SetLocked(SaveManager.GetCurrentLVL() + 1);
     }
 
     public void Pause()
@@ -451,7 +465,7 @@ public class HUDScript : MonoBehaviour
         if (startPowerAct)
             return;
         startPowerAct = true;
-        Fredcontroler.hasSpeed = true;
+        Fredcontroler.sps = true;
         SaveManager.ModifyStartSpeedBy(-1);
     }
     public void ActivateShield()
@@ -925,6 +939,7 @@ public class HUDScript : MonoBehaviour
         // tally starts.
         mancare += coinReward;
         startComplete = true;
+        SaveResults(true);
     }
 
     public static HUDScript Instance
@@ -934,6 +949,7 @@ public class HUDScript : MonoBehaviour
     private static HUDScript myInstance;
 
     private bool isPaused = false;
+    private bool resultsSaved = false;
     public bool inGame = false;
 
     //powerup

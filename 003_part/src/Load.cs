@@ -10,6 +10,8 @@ public class Load : MonoBehaviour {
         // Restores normal speed in case an earlier scene left the game paused or slowed.
         Time.timeScale = 1;
         yield return new WaitForSeconds(18.5F);
+        // The intro has ended: go on as Skip does.
+        StartCoroutine("loading");
     }
 
     void OnGUI()
