@@ -229,9 +229,7 @@ public static class Scenes
 		sm.shopElements = new[] { categories, ShopPanel(shopMenu, "aesthetics", "bate", "hats", "Back"), consumables, upgradables, outfits, hats,
 			ShopPanel(shopMenu, "inapp", "iapbuyR", "iapbuyNS", "iapbuy1", "iapbuy2", "iapbuy3", "iapbuy4", "iapbuy5", "Back") };
 
-		GameObject music = Obj("MenuMusic", null, 0, 0);
-		music.AddComponent<AudioSource>();
-		music.AddComponent<nodestroy>();
+		MenuMusic();
 		Obj("sound", null, 0, 0).AddComponent<audiocontrol>();
 		GameObject background = Obj("menu background", null, 0, 0);
 		background.AddComponent<SpriteRenderer>();
@@ -239,6 +237,14 @@ public static class Scenes
 		rescale.alignX = new[] { 0.1f, 0.2f, 0.3f, 0.4f, 0.5f };
 		rescale.alignY = new[] { -0.1f, -0.2f, -0.3f, -0.4f, -0.5f };
 		rescale.scale = new[] { 0.75f, 0.85f, 0.9f, 0.95f, 1f };
+	}
+
+	/// <summary>The menu music, in each scene that a paused or slowed scene leads to.</summary>
+	static void MenuMusic()
+	{
+		GameObject music = Obj("MenuMusic", null, 0, 0);
+		music.AddComponent<AudioSource>();
+		music.AddComponent<nodestroy>();
 	}
 
 	/// <summary>A hidden shop panel of buttons in two columns, where the category panel stands.</summary>
@@ -263,8 +269,9 @@ public static class Scenes
 		MainCamera(null, 0, 0, -30);
 		GameObject menu = Obj("menu", null, 0, 0);
 		menu.AddComponent<AudioSource>();
-		mm_script mm = menu.AddComponent<mm_script>();
+		menu.AddComponent<mm_script>();
 		Button("back1", null, -7, -4);
+		MenuMusic();
 		GameObject choice = Obj("level select", null, 0, 0);
 		choice.AddComponent<SwipeControl>().maxValue = Levels - 1;
 		LevelSelect select = choice.AddComponent<LevelSelect>();
