@@ -348,14 +348,11 @@ public static class Scenes
 		GameObject enemy = Obj(name, piece, x, 0, tag);
 		Body(enemy, 0);
 		enemy.AddComponent<SpriteRenderer>();
-		if (name == "triceratops")
-			Box<PolygonCollider2D>(enemy, 2, 2, 0, 1);
-		else
-			Box<BoxCollider2D>(enemy, 1.5f, 2, 0, 1);
-		// The head sits above the body, out of the hero's reach on the ground.
+		Box<BoxCollider2D>(enemy, 1.5f, 2, 0, 1);
+		// The head and the horn sit above the body, out of the hero's reach on the ground.
 		Box<CircleCollider2D>(enemy, 0.6f, 0, 0, 4);
 		if (name == "triceratops")
-			Box<BoxCollider2D>(enemy, 0.2f, 0.2f, 0, 5);
+			Box<PolygonCollider2D>(enemy, 0.2f, 0.2f, 0, 5);
 		enemy.AddComponent<Animator>();
 		enemy.AddComponent<AudioSource>();
 		enemy.AddComponent<enemyscript>();
@@ -370,8 +367,9 @@ public static class Scenes
 		if (kind == 0)
 		{
 			Food(piece, -20, -17, -14, 20, 24);
-			GroundEnemy(piece, "inamic chill", "Enemy1", 10);
-			Box<BoxCollider2D>(Obj("sari", piece, 10, 4.5f), 1, 1, 0, 0).gameObject.AddComponent<saridino>();
+			GameObject enemy = GroundEnemy(piece, "inamic chill", "Enemy1", 10);
+			// Over the enemy's head, where only a jump over it passes.
+			Box<BoxCollider2D>(Obj("sari", enemy, 0, 0), 1, 6, 0, 5).gameObject.AddComponent<saridino>();
 		}
 		if (kind == 1)
 		{
@@ -405,7 +403,7 @@ public static class Scenes
 			Box<CircleCollider2D>(stone, 1, 0, 0, 0);
 			stone.AddComponent<Animator>();
 			stone.AddComponent<up_down>().margini = 0.3f;
-			Box<BoxCollider2D>(Obj("sari piatra", piece, -5, 4.5f), 1, 1, 0, 0).gameObject.AddComponent<saripiatra>();
+			Box<BoxCollider2D>(Obj("sari piatra", stone, 0, 0), 1, 6, 0, 5).gameObject.AddComponent<saripiatra>();
 			GroundEnemy(piece, "triceratops", "Enemy3", 15);
 			GameObject flyer = Obj("pterodactil", piece, 5, 8, "Enemy4");
 			Body(flyer, 0);

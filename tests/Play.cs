@@ -83,6 +83,58 @@ public class Play : IDisposable
 		Until(() => Time.timeScale == 1, 1);
 	}
 
+	/// <summary>From the intro to a level's run, past its mission screen.</summary>
+	public void Started(int level = 1)
+	{
+		ToStage(level);
+		Run();
+	}
+
+	/// <summary>
+	/// Plays on as a careful player: attacks an enemy close ahead and jumps a stone or a platform,
+	/// until the condition holds.
+	/// </summary>
+	public static void Fight(float seconds, Func<bool> until = null)
+	{
+		for (int i = 0; i < seconds / Engine.FrameTime && (until == null || !until()); i++)
+		{
+			foreach (GameObject go in Engine.Objects())
+			{
+				Collider2D body = go.GetComponent<Collider2D>();
+				float dx = go.transform.position.x - X, dy = go.transform.position.y - Hero.transform.position.y;
+				if (body == null || !body.enabled || dx < 0 || Math.Abs(dy) > 2.5f)
+					continue;
+				if (go.tag.StartsWith("Enemy") && dx < 4f)
+					Engine.Key(KeyCode.LeftControl);
+				if ((go.tag == "Piatra" || go.tag == "EnemiPlatform") && dx < 4.5f && Fredcontroler.grounded && Hero.rigidbody2D.velocity.y <= 0)
+					Engine.Key(KeyCode.Space);
+			}
+			Engine.Frame();
+		}
+		Assert.True(until == null || until(), "did not happen in " + seconds + " s");
+	}
+
+	/// <summary>Runs until the named thing is the given distance ahead of the hero.</summary>
+	public static GameObject Ahead(string name, float distance)
+	{
+		GameObject found = null;
+		Until(() => (found = Engine.Objects().FirstOrDefault(go => go.name == name && go.transform.position.x - X < distance && go.transform.position.x > X)) != null);
+		return found;
+	}
+
+	/// <summary>Puts a pickup of the given name and tag just ahead of the hero.</summary>
+	public static GameObject Drop(string name, string tag = "Untagged", float dx = 1.5f, float dy = 1)
+	{
+		GameObject pickup = new GameObject(name) { tag = tag };
+		pickup.transform.position = Hero.transform.position + new Vector3(dx, dy);
+		pickup.AddComponent<SpriteRenderer>();
+		pickup.AddComponent<BoxCollider2D>().isTrigger = true;
+		foreach (string child in new[] { "+5", "+10", "explozie", "powerparticle" })
+			new GameObject(child).AddComponent<ParticleSystem>().transform.parent = pickup.transform;
+		Wait(0.2f);
+		return pickup;
+	}
+
 	public static Fredcontroler Hero { get { return Fredcontroler.Instance; } }
 	public static float X { get { return Hero.transform.position.x; } }
 }
