@@ -111,9 +111,11 @@ public static class Scenes
 		return go;
 	}
 
-	static GameObject Ground(GameObject parent, float x, float width)
+	/// <summary>Ground whose top is at y 0, on the object given (a piece of the run) or a new one.</summary>
+	static GameObject Ground(GameObject piece, float x, float width)
 	{
-		GameObject ground = Obj("ground", parent, x, 0, "Terrain");
+		GameObject ground = piece ?? Obj("ground", null, x, 0);
+		ground.tag = "Terrain";
 		ground.layer = GroundLayer;
 		Box<BoxCollider2D>(ground, width, 4, 0, -2, false);
 		return ground;
@@ -382,7 +384,7 @@ public static class Scenes
 			bird.AddComponent<Animator>();
 			bird.AddComponent<AudioSource>();
 			bird.AddComponent<birddive>().flyspeed = 4;
-			Obj("power-up spawn", piece, -10, 1.5f).AddComponent<SpawnPowerUpsScript>().obj = powerUps;
+			Obj("power-up spawn", piece, -10, 0.3f).AddComponent<SpawnPowerUpsScript>().obj = powerUps;
 			GameObject vartej = Obj("vartej", piece, 18, 1);
 			vartej.AddComponent<SpriteRenderer>();
 			Box<BoxCollider2D>(vartej, 1, 1, 0, 0);
@@ -500,7 +502,8 @@ public static class Scenes
 		Camera camera;
 		Fredcontroler fred = Hero(bjump, battack, bpause, btanc, out camera);
 		GameObject hero = fred.gameObject;
-		Box<BoxCollider2D>(Obj("destroyer", hero, 0, 0), 2, 40, -40, 0).gameObject.AddComponent<MapDestroyScript>();
+		// Under the ground line, so it meets passed ground and what lies on it, not the T-rex.
+		Box<BoxCollider2D>(Obj("destroyer", hero, 0, 0), 2, 7, -40, -3.5f).gameObject.AddComponent<MapDestroyScript>();
 		fred.pasare = Obj("pasare", null, -5, 6);
 		Body(fred.pasare, 0);
 		fred.pasare.AddComponent<SpriteRenderer>();
@@ -587,7 +590,7 @@ public static class Scenes
 		spawnBackground.obj_acvariu = scenery("acvariu");
 		spawnBackground.obj_jungle = scenery("jungla");
 
-		GameObject rex = Obj("Mr.TREX", null, -15, 0);
+		GameObject rex = Obj("Mr.TREX", null, -8, 0);
 		Body(rex, 0);
 		Box<BoxCollider2D>(rex, 3, 3, 0, 1.5f);
 		rex.AddComponent<SpriteRenderer>();
@@ -600,7 +603,7 @@ public static class Scenes
 		music.AddComponent<scenemusic>();
 
 		GameObject[] powerUps = { PowerUp("Magnet", false), PowerUp("Shield", false), PowerUp("multiplier", false), PowerUp("Ou", true) };
-		GameObject spawner = Obj("power-up spawner", null, 0, 3);
+		GameObject spawner = Obj("power-up spawner", null, 0, 0.3f);
 		powerupspawner pwr = spawner.AddComponent<powerupspawner>();
 		pwr.obj = new[] { powerUps[1] };
 		pwr.distpowerups = 500;
