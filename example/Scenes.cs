@@ -655,13 +655,13 @@ public static class Scenes
 		tutorial.TUT = Many(11, i => Hidden(Text("tut " + (i + 1) + " prompt", camera.gameObject, 0, 2, prompts[i]).gameObject));
 
 		Ground(null, 5, 30);
-		Ground(null, 213, 374);
+		Ground(null, 212, 376);
 		GameObject food = Obj("tutorial food", null, 10, 1, "tutorialFood");
 		food.AddComponent<SpriteRenderer>();
 		Box<BoxCollider2D>(food, 1, 1, 0, 0);
 		Obj("+5", food, 0, 0).AddComponent<ParticleSystem>();
 		Obj("explozie", food, 0, 0).AddComponent<ParticleSystem>();
-		Box<BoxCollider2D>(Obj("DestroyerDown", null, 23, -10), 10, 2, 0, 0);
+		Box<BoxCollider2D>(Obj("DestroyerDown", null, 22, -10), 8, 2, 0, 0);
 		tutorial.enemies = new[] { Obstacle("triceratops", 187, 2, 2.5f), Obstacle("bolovan", 210, 1.5f, 1.5f) };
 		for (int i = 0; i < 11; i++)
 			Box<BoxCollider2D>(Obj("tut" + (i + 1), null, 230 + i * 15, 1), 1, 4, 0, 1);

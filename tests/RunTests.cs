@@ -192,6 +192,8 @@ public class PickupTests
 			SaveManager.ModifyMultiplierBy(2);
 			PlayerPrefs.SetInt("Chip1", 1);
 			PlayerPrefs.SetInt("Chip2", 1);
+			PlayerPrefs.SetInt("Motor1", 1);
+			PlayerPrefs.SetInt("Motor2", 1);
 			play.Started();
 			Play.Wait(1.7f);
 			Assert.Equal(8 * 3 + 8 * 2, HUDScript.mancare);
@@ -200,6 +202,8 @@ public class PickupTests
 			int food = HUDScript.mancare;
 			HUDScript.Instance.IncreaseMancare();
 			Assert.Equal(food + 12 + 3, HUDScript.mancare);
+			HUDScript.Instance.IncreaseDino2();
+			Assert.Equal(food + 15 + 30, HUDScript.mancare);
 			Play.Fight(10);
 			Assert.False(Fredcontroler.multi);
 		}
@@ -253,10 +257,13 @@ public class PickupTests
 	{
 		using (Play play = new Play())
 		{
+			SaveManager.ModifyStartMagnetBy(1);
 			play.Started();
 			GameObject food = Play.Drop("mancare gri", "monedaMica", 14, 6);
 			food.AddComponent<magnet>();
-			Play.Drop("Magnet(Clone)");
+			Play.Until(() => Play.Find("start boosts").transform.localPosition.y <= 8.01f, 2);
+			Play.Click("start magnet");
+			Assert.Equal(0, SaveManager.GetStartMagnet());
 			Play.Wait(0.5f);
 			Assert.True(food.transform.position.y < 5);
 			Play.Drop("vartej");
