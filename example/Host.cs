@@ -129,12 +129,18 @@ public static class Host
 		}
 		Said(lines, "opened", Engine.urls);
 		Said(lines, "loading", Engine.loads);
-		Said(lines, "ads", AdmobAd.Instance().asked);
+		// The menus ask for their banner every frame: an ad is told when it was not asked for last time.
+		List<string> ads = AdmobAd.Instance().asked.Distinct().ToList();
+		AdmobAd.Instance().asked.Clear();
+		Said(lines, "ads", ads.Except(lastAds).ToList());
+		lastAds = ads;
 		Said(lines, "errors", Engine.errors);
 		if (Engine.quitAsked)
 			lines.Add("the game asked to quit");
 		return string.Join(Environment.NewLine, lines);
 	}
+
+	static List<string> lastAds = new List<string>();
 
 	static void Said(List<string> lines, string what, List<string> records)
 	{
