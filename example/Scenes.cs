@@ -212,22 +212,10 @@ public static class Scenes
 		}
 		GameObject outfits = ShopPanel(shopMenu, "outfits", "BuyBata1", "BuyBata2", "BuyBata3", "BuyBata4", "BuyBata5", "BuyBata6", "BuyBata7", "bback");
 		GameObject hats = ShopPanel(shopMenu, "hats", "BuyHat1", "BuyHat2", "BuyHat3", "BuyHat4", "BuyHat5", "BuyHat6", "BuyHat7", "BuyHat8", "BuyHat9", "bback");
-		sm.bstate = new GameObject[8];
-		sm.priceb = new GameObject[8];
-		for (int i = 1; i < 8; i++)
-		{
-			GameObject item = outfits.transform.GetChild(i - 1).gameObject;
-			(sm.bstate[i] = Obj(item.name + " state", item, 1.4f, 0)).AddComponent<SpriteRenderer>();
-			sm.priceb[i] = Text(item.name + " price", item, 2.2f, 0).gameObject;
-		}
-		sm.hstate = new GameObject[10];
-		sm.priceh = new GameObject[10];
-		for (int i = 1; i < 10; i++)
-		{
-			GameObject item = hats.transform.GetChild(i - 1).gameObject;
-			(sm.hstate[i] = Obj(item.name + " state", item, 1.4f, 0)).AddComponent<SpriteRenderer>();
-			sm.priceh[i] = Text(item.name + " price", item, 2.2f, 0).gameObject;
-		}
+		sm.bstate = Owned(outfits, 8, false);
+		sm.priceb = Owned(outfits, 8, true);
+		sm.hstate = Owned(hats, 10, false);
+		sm.priceh = Owned(hats, 10, true);
 		sm.shopElements = new[] { categories, ShopPanel(shopMenu, "aesthetics", "bate", "hats", "Back"), consumables, upgradables, outfits, hats,
 			ShopPanel(shopMenu, "inapp", "iapbuyR", "iapbuyNS", "iapbuy1", "iapbuy2", "iapbuy3", "iapbuy4", "iapbuy5", "Back") };
 
@@ -239,6 +227,22 @@ public static class Scenes
 		rescale.alignX = new[] { 0.1f, 0.2f, 0.3f, 0.4f, 0.5f };
 		rescale.alignY = new[] { -0.1f, -0.2f, -0.3f, -0.4f, -0.5f };
 		rescale.scale = new[] { 0.75f, 0.85f, 0.9f, 0.95f, 1f };
+	}
+
+	/// <summary>Each item's price or state icon, by item number from 1 as ShopManager counts them.</summary>
+	static GameObject[] Owned(GameObject panel, int count, bool price)
+	{
+		return Many(count, i =>
+		{
+			if (i == 0)
+				return null;
+			GameObject item = panel.transform.GetChild(i - 1).gameObject;
+			if (price)
+				return Text(item.name + " price", item, 2.2f, 0).gameObject;
+			GameObject state = Obj(item.name + " state", item, 1.4f, 0);
+			state.AddComponent<SpriteRenderer>();
+			return state;
+		});
 	}
 
 	/// <summary>The menu music, in each scene that a paused or slowed scene leads to.</summary>
