@@ -157,15 +157,15 @@ public class MenuTests
 			Play.Arrive("main_level");
 			Host.Tap();
 			Play.Arrive("stage1", 3);
-			Assert.Empty(Engine.Objects().Where(go => go.name == "MenuMusic"));
+			Assert.DoesNotContain(Engine.Objects(), go => go.name == "MenuMusic");
 			Assert.Equal(0f, Play.Find("GameMusic").GetComponent<AudioSource>().volume);
 			Play.Click("go");
 			Play.Wait(0.2f);
 			Play.Touch("bpause");
 			Play.Touch("bclose");
 			Play.Arrive("main_level");
-			Assert.Empty(Engine.Objects().Where(go => go.name == "GameMusic"));
-			Assert.Single(Engine.Objects().Where(go => go.name == "MenuMusic"));
+			Assert.DoesNotContain(Engine.Objects(), go => go.name == "GameMusic");
+			Assert.Single(Engine.Objects(), go => go.name == "MenuMusic");
 		}
 	}
 }

@@ -119,7 +119,7 @@ public class ScreenTests
 		using (Play play = new Play())
 		{
 			play.Started();
-			Assert.Single(Engine.Objects().Where(go => go.name.StartsWith("padure")));
+			Assert.Single(Engine.Objects(), go => go.name.StartsWith("padure"));
 			Play.Until(() => Engine.Objects().Any(go => go.name.StartsWith("teren") && go.transform.position.x == 120), 2);
 			Assert.False(MapSpawnScript.potspawn);
 			Play.Fight(7, () => Engine.Objects().Any(go => go.name.StartsWith("teren") && go.transform.position.x == 180));
