@@ -402,10 +402,12 @@ public static class Scenes
 			Food(piece, -25, -22);
 			GameObject platform = Obj("platforma", piece, -15, 0, "EnemiPlatform");
 			Body(platform, 0);
+			platform.AddComponent<SpriteRenderer>();
 			Box<BoxCollider2D>(platform, 1.5f, 1, 0, 0.5f);
 			Box<CircleCollider2D>(platform, 0.4f, 0, 0, 4);
 			platform.AddComponent<Animator>();
 			GameObject stone = Obj("piatra", piece, -5, 0.5f, "Piatra");
+			stone.AddComponent<SpriteRenderer>();
 			Box<CircleCollider2D>(stone, 1, 0, 0, 0);
 			stone.AddComponent<Animator>();
 			stone.AddComponent<up_down>().margini = 0.3f;
@@ -413,11 +415,13 @@ public static class Scenes
 			GroundEnemy(piece, "triceratops", "Enemy3", 15);
 			GameObject flyer = Obj("pterodactil", piece, 5, 8, "Enemy4");
 			Body(flyer, 0);
+			flyer.AddComponent<SpriteRenderer>();
 			Box<BoxCollider2D>(flyer, 2, 1, 0, 0);
 			flyer.AddComponent<DistanceJoint2D>();
 			flyer.AddComponent<Animator>();
 			GameObject rocket = Obj("rocket", flyer, 0, -1, "Piatra");
 			Body(rocket, 0);
+			rocket.AddComponent<SpriteRenderer>();
 			Box<BoxCollider2D>(rocket, 1, 0.5f, 0, 0);
 			rocket.AddComponent<Animator>();
 			enemyflyscript fly = flyer.AddComponent<enemyflyscript>();

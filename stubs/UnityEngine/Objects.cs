@@ -28,7 +28,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object other) { return ReferenceEquals(this, other); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
@@ -47,10 +46,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			Transform t = target is GameObject ? ((GameObject)target).transform : ((Component)target).transform;
-			while (t.parent != null)
-				t = t.parent;
-			t.gameObject.dontDestroy = true;
+			((GameObject)target).dontDestroy = true;
 		}
 
 		/// <summary>
@@ -60,15 +56,8 @@ namespace UnityEngine
 		{
 			List<Object> found = new List<Object>();
 			foreach (GameObject go in Engine.Objects())
-			{
-				if (!go.activeInHierarchy)
-					continue;
-				if (type.IsInstanceOfType(go))
+				if (go.activeInHierarchy)
 					found.Add(go);
-				foreach (Component c in go.components)
-					if (type.IsInstanceOfType(c))
-						found.Add(c);
-			}
 			Object[] result = (Object[])Array.CreateInstance(type, found.Count);
 			found.CopyTo(result);
 			return result;
@@ -124,8 +113,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component { return GetComponent(typeof(T)) as T; }
 
-		public bool CompareTag(string t) { return tag == t; }
-
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -152,8 +139,8 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public override string name { get { return gameObject.name; } }
+		public string tag { get { return gameObject.tag; } }
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
@@ -186,9 +173,8 @@ namespace UnityEngine
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
 
-		public Quaternion rotation { get { return Quaternion.identity; } set { } }
+		public Quaternion rotation { get { return Quaternion.identity; } }
 		public Vector3 right { get { return Vector3.right; } }
-		public int childCount { get { return children.Count; } }
 
 		/// <summary>
 		/// Keeps the world position, as the engine does.
@@ -291,7 +277,7 @@ namespace UnityEngine
 	{
 		Material shared;
 		public bool enabled = true;
-		public Material material { get { return shared ?? (shared = new Material()); } set { shared = value; } }
+		public Material material { get { return shared ?? (shared = new Material()); } }
 	}
 
 	public class SpriteRenderer : Renderer
@@ -328,17 +314,14 @@ namespace UnityEngine
 		public void SetTrigger(string name) { parameters[name] = true; }
 		public void ResetTrigger(string name) { parameters[name] = false; }
 		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
-		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0f; }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1f;
 		public AudioClip clip;
-		public List<AudioClip> played = new List<AudioClip>();
-
-		public void Play() { played.Add(clip); }
-		public void PlayOneShot(AudioClip oneShot, float volumeScale) { played.Add(oneShot); }
+		public void Play() { }
+		public void PlayOneShot(AudioClip oneShot, float volumeScale) { }
 	}
 
 	public static class AudioListener
@@ -355,10 +338,8 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		float? fixedAspect;
-
 		public float orthographicSize = 5f;
-		public float aspect { get { return fixedAspect ?? (float)Screen.width / Screen.height; } set { fixedAspect = value; } }
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		/// <summary>
 		/// The enabled camera tagged MainCamera.
@@ -385,7 +366,7 @@ namespace UnityEngine
 			Vector3 c = transform.position;
 			float x = c.x + (position.x / Screen.width * 2f - 1f) * orthographicSize * aspect;
 			float y = c.y + (position.y / Screen.height * 2f - 1f) * orthographicSize;
-			return new Ray(new Vector3(x, y, c.z), Vector3.forward);
+			return new Ray(new Vector3(x, y, c.z));
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 position)

@@ -61,9 +61,8 @@ namespace UnityEngine
 		public Vector2 velocity;
 		public bool isKinematic;
 		public float gravityScale = 1f;
-		public float mass = 1f;
 
-		public void AddForce(Vector2 force) { velocity = velocity + force / mass * Time.fixedDeltaTime; }
+		public void AddForce(Vector2 force) { velocity = velocity + force * Time.fixedDeltaTime; }
 	}
 
 	public class Collider : Component
