@@ -226,7 +226,7 @@ public static class Scenes
 		maprescale rescale = background.AddComponent<maprescale>();
 		rescale.alignX = new[] { 0.1f, 0.2f, 0.3f, 0.4f, 0.5f };
 		rescale.alignY = new[] { -0.1f, -0.2f, -0.3f, -0.4f, -0.5f };
-		rescale.scale = new[] { 0.75f, 0.85f, 0.9f, 0.95f, 1f };
+		rescale.scale = new[] { 0.75f, 0.85f, 0.9f, 0.95f, 1.05f };
 	}
 
 	/// <summary>Each item's price or state icon, by item number from 1 as ShopManager counts them.</summary>

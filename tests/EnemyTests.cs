@@ -67,20 +67,32 @@ public class EnemyTests
 		}
 	}
 
+	/// <summary>Puts the T-rex just out of reach of the hero's back, and lets it catch up again.</summary>
+	static void CatchUpAgain(GameObject rex)
+	{
+		rex.transform.position = new Vector3(Play.X - 5, rex.transform.position.y, 0);
+		Play.Fight(2);
+	}
+
 	[Fact]
-	public void TheTrexChasesRoarsOnceBitesAndSpeedsUpEvery45Seconds()
+	public void TheTrexChasesRoarsOncePer15SecondsBitesAndSpeedsUpEvery45Seconds()
 	{
 		using (Play play = new Play())
 		{
 			play.Started();
 			GameObject rex = Play.Find("Mr.TREX");
 			float start = Time.time;
-			Play.Fight(15, () => rex.GetComponent<Animator>().GetBool("dinobite"));
-			Assert.Equal(1, Handheld.vibrations);
+			Play.Fight(15, () => Handheld.vibrations == 1);
+			float roared = Time.time;
+			Play.Fight(5, () => rex.GetComponent<Animator>().GetBool("dinobite"));
 			Assert.Equal(10.5f, rex.rigidbody2D.velocity.x);
+			CatchUpAgain(rex);
+			Assert.Equal(1, Handheld.vibrations);
+			Play.Fight(15, () => Time.time > roared + 15.1f && !Fredcontroler.powerused);
+			CatchUpAgain(rex);
+			Assert.Equal(2, Handheld.vibrations);
 			Play.Fight(40, () => Time.time > start + 45.1f);
 			Assert.Equal(11.5f, rex.rigidbody2D.velocity.x);
-			Assert.InRange(Handheld.vibrations, 1, 3);
 		}
 	}
 

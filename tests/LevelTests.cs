@@ -7,6 +7,11 @@ public class LevelTests
 	static Color Colour(int level) { return Play.Find("level " + level).GetComponent<SpriteRenderer>().color; }
 	static SwipeControl Swipe { get { return Play.Find("level select").GetComponent<SwipeControl>(); } }
 
+	static void Fitted(Transform t, float scale, float x, float y)
+	{
+		Assert.Equal(new[] { scale, scale, x, y }, new[] { t.localScale.x, t.localScale.y, t.localPosition.x, t.localPosition.y });
+	}
+
 	[Fact]
 	public void ASwipeAndATapLoadTheChosenUnlockedLevelsStage()
 	{
@@ -101,17 +106,17 @@ public class LevelTests
 			Engine.Frame();
 			play.ToMenu();
 			Transform background = Play.Find("menu background").transform;
-			Assert.Equal(0.75f, background.localScale.x);
-			Assert.Equal(-0.1f, background.localPosition.y);
+			Fitted(background, 0.75f, 0.1f, -0.1f);
 			Screen.width = 2560;
 			Screen.height = 1080;
 			background.localScale = Vector3.one;
+			background.localPosition = new Vector3(0, 0, 0);
 			Engine.Frame();
-			Assert.Equal(1f, background.localScale.x);
+			Fitted(background, 1, 0, 0);
 			Screen.width = 1280;
 			Screen.height = 720;
 			Engine.Frame();
-			Assert.Equal(0.5f, background.localPosition.x);
+			Fitted(background, 1.05f, 0.5f, -0.5f);
 		}
 	}
 }

@@ -125,15 +125,11 @@ public class MenuTests
 			Assert.Equal("off", Play.Find("sfx_control").GetComponent<SpriteRenderer>().sprite.name);
 			Assert.Equal(0f, Play.Find("menu").GetComponent<AudioSource>().volume);
 			Assert.Equal(0f, Play.Find("MenuMusic").GetComponent<AudioSource>().volume);
-			play.Launch();
-			play.ToMenu();
 			Assert.Equal(0, SaveManager.GetMusic());
 			Play.Click("Sound ON/OFF");
 			Assert.Equal(0f, AudioListener.volume);
 			Play.Click("Sound ON/OFF");
 			Assert.Equal(1f, AudioListener.volume);
-			Play.Click("options");
-			Play.Wait(3);
 			Play.Click("music_control");
 			Assert.Equal("on", Play.Find("music_control").GetComponent<SpriteRenderer>().sprite.name);
 			Assert.Equal(1f, Play.Find("MenuMusic").GetComponent<AudioSource>().volume);
@@ -159,13 +155,6 @@ public class MenuTests
 			Play.Arrive("stage1", 3);
 			Assert.DoesNotContain(Engine.Objects(), go => go.name == "MenuMusic");
 			Assert.Equal(0f, Play.Find("GameMusic").GetComponent<AudioSource>().volume);
-			Play.Click("go");
-			Play.Wait(0.2f);
-			Play.Touch("bpause");
-			Play.Touch("bclose");
-			Play.Arrive("main_level");
-			Assert.DoesNotContain(Engine.Objects(), go => go.name == "GameMusic");
-			Assert.Single(Engine.Objects(), go => go.name == "MenuMusic");
 		}
 	}
 }

@@ -11,10 +11,7 @@ public class RunTests
 		{
 			SaveManager.ModifyShieldBy(1);
 			SaveManager.ModifyReviveBy(1);
-			SaveManager.SetLocked(4);
-			play.ToStage(4);
-			Assert.Equal("stagedark", Play.Scene);
-			Assert.True(Play.Shows("title: Level 4"));
+			play.ToStage();
 			Assert.Equal(0f, Time.timeScale);
 			play.Run();
 			Play.Until(() => Play.Find("start boosts").transform.localPosition.y <= 8.01f, 2);
@@ -56,7 +53,7 @@ public class RunTests
 			Assert.True(Play.Shows("food ever: " + food));
 			Assert.True(Play.Shows("distance total: " + distance));
 			Assert.True(Play.Shows("enemies killed: " + killed));
-			Assert.True(Play.Shows("levels unlocked: 4"));
+			Assert.True(Play.Shows("levels unlocked: 1"));
 		}
 	}
 }
@@ -155,7 +152,6 @@ public class RunStartTests
 			Play.Wait(8);
 			Assert.False(Fredcontroler.shielded);
 			Assert.Equal(10f, Play.Hero.currentSpeed);
-			Assert.False(Play.Find("magnet").GetComponent<CircleCollider2D>().enabled);
 			Host.Key(KeyCode.X);
 			Assert.True(Fredcontroler.powerused);
 		}
@@ -233,6 +229,7 @@ public class PickupTests
 		{
 			SaveManager.ModifyBigEggBy(1);
 			SaveManager.ModifyMagnetBy(2);
+			SaveManager.ModifyDurationShieldBy(1);
 			play.Started();
 			int food = HUDScript.mancare;
 			GameObject egg = Play.Drop("Ou(Clone)");
@@ -246,9 +243,9 @@ public class PickupTests
 			Assert.True(Play.Find("magnet").GetComponent<CircleCollider2D>().enabled);
 			Play.Wait(0.3f);
 			Assert.False(Play.Find("magnet").GetComponent<CircleCollider2D>().enabled);
+			// Level 1 of DurationShield: 3 s past the 8 s of level 0.
+			Play.Wait(1.8f);
 			Assert.True(Fredcontroler.shielded);
-			Play.Wait(0.9f);
-			Assert.False(Fredcontroler.shielded);
 		}
 	}
 

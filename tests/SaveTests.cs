@@ -12,10 +12,11 @@ public class SaveTests
 			Assert.Equal(1, PlayerPrefs.GetInt("Locked"));
 			SaveManager.SetMancareCuleasa(120);
 			SaveManager.ModifyReviveBy(2);
+			SaveManager.SetSfx(0);
 			play.Launch();
 			Assert.Equal(120, SaveManager.GetMancareCuleasa());
 			Assert.Equal(2, SaveManager.GetRevive());
-			Assert.Equal(1, SaveManager.GetSfx());
+			Assert.Equal(0, SaveManager.GetSfx());
 		}
 	}
 }

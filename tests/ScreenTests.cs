@@ -59,6 +59,9 @@ public class ScreenTests
 			Assert.True(Play.Find("pause screen").activeSelf);
 			Play.Touch("bclose");
 			Play.Arrive("main_level");
+			// The level select's menu music takes over from the stage's.
+			Assert.DoesNotContain(Engine.Objects(), go => go.name == "GameMusic");
+			Assert.Single(Engine.Objects(), go => go.name == "MenuMusic");
 		}
 	}
 
@@ -85,21 +88,45 @@ public class ScreenTests
 	}
 
 	[Fact]
+	public void AfterTheAdReviveADoubleHitEndsTheRunAndSavesItOnce()
+	{
+		using (Play play = new Play())
+		{
+			play.Started();
+			hudscreens.Instance.adSeen = true;
+			Play.Wait(1.7f);
+			// One enemy whose two colliders reach the hero in the same step: two deaths at once.
+			GameObject enemy = new GameObject("inamic chill") { tag = "Enemy1" };
+			enemy.transform.position = Play.Hero.transform.position + new Vector3(1.5f, 1);
+			enemy.AddComponent<BoxCollider2D>().isTrigger = true;
+			enemy.AddComponent<CircleCollider2D>().isTrigger = true;
+			Play.Wait(2.3f);
+			Assert.False(Play.Find("revive screen").activeSelf);
+			Assert.Equal(25, HUDScript.mancare);
+			Assert.Equal(25, SaveManager.GetMancareCuleasa());
+			Assert.Equal(25, PlayerPrefs.GetInt("MancareTotala"));
+		}
+	}
+
+	[Fact]
 	public void MetMissionsBringTheLevelEndOnceAndItsFinishPaysAndUnlocksTheNextLevel()
 	{
 		using (Play play = new Play())
 		{
 			play.Started();
-			int pieces = 0;
+			int pieces = 0, runFood = 0;
 			Play.Fight(120, () =>
 			{
 				pieces = Engine.Objects().Count(go => go.name == "final(Clone)");
+				if (Time.timeScale > 0)
+					runFood = HUDScript.mancare;
 				return Play.Find("end level screen").transform.localPosition.y < 1;
 			});
 			Assert.Equal(1, pieces);
 			Assert.True(MapSpawnScript.spawncutscene);
 			Assert.True(Enumerable.Range(1, 3).All(i => Play.Shows("check " + i + ": done")));
 			int food = HUDScript.mancare;
+			Assert.Equal(runFood + 190, food);
 			Assert.Equal(food, SaveManager.GetMancareCuleasa());
 			Assert.Equal(2, SaveManager.GetLocked());
 			Play.Wait(3);

@@ -126,6 +126,8 @@ public class ShopTests
 			Assert.True(Handheld.activityIndicator);
 			Assert.Equal(0, SaveManager.GetMancareCuleasa());
 			Play.Click("Back");
+			// The shop stands in the second menu; main loads the menu anew, back at the first.
+			Assert.True(Camera.main.transform.position.x > 9.9f);
 			Play.Click("main");
 			Play.Arrive("main_menu");
 			Assert.Equal(-10f, Camera.main.transform.position.x);

@@ -6,6 +6,12 @@ public class TutorialTests
 {
 	static float Y { get { return Play.Hero.transform.position.y; } }
 
+	static void At(GameObject go, float x, float y)
+	{
+		Assert.Equal(x, go.transform.position.x);
+		Assert.Equal(y, go.transform.position.y);
+	}
+
 	[Fact]
 	public void PromptsSlowTimeAndFallsAndEncountersPutTheHeroBack()
 	{
@@ -22,12 +28,14 @@ public class TutorialTests
 			Host.Key(KeyCode.Space);
 			Play.Until(() => Play.X > 180, 20);
 			Play.Until(() => Play.X < 160, 2);
-			Assert.Equal(187f, Play.Find("triceratops").transform.position.x);
+			At(Play.Hero.gameObject, 156, 8);
+			At(Play.Find("triceratops"), 187, 9.7f);
 			Play.Until(() => Play.X > 183.5f, 4);
 			Host.Key(KeyCode.Space);
 			Play.Until(() => Play.X > 195 || Play.X < 180, 3);
 			Play.Until(() => Play.X < 185, 3);
-			Assert.Equal(210f, Play.Find("bolovan").transform.position.x);
+			At(Play.Hero.gameObject, 180, 8);
+			At(Play.Find("bolovan"), 210, 8);
 			Play.Until(() => Play.X > 183.5f && Fredcontroler.grounded, 4);
 			Host.Key(KeyCode.Space);
 			Play.Until(() => Play.X > 206.5f && Fredcontroler.grounded, 4);
