@@ -10,6 +10,7 @@ public class SaveTests
 		{
 			Assert.True(PlayerPrefs.HasKey("MancareCuleasa"));
 			Assert.Equal(1, PlayerPrefs.GetInt("Locked"));
+			Assert.Equal("0", SaveManager.GetHat1Status());
 			SaveManager.SetMancareCuleasa(120);
 			SaveManager.ModifyReviveBy(2);
 			SaveManager.SetSfx(0);

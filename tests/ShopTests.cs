@@ -82,7 +82,7 @@ public class ShopTests
 			Play.Click("hats");
 			Play.Click("BuyHat9");
 			Assert.Equal(50, SaveManager.GetMancareCuleasa());
-			Assert.Null(Play.Find("BuyHat9 state").GetComponent<SpriteRenderer>().sprite);
+			Assert.Equal("for sale", Sprite("BuyHat9 state"));
 			Play.Click("bback");
 			Play.Click("Back");
 			Assert.True(Play.Shows("shop food: 50"));

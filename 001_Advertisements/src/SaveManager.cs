@@ -72,26 +72,25 @@ public class SaveManager : MonoBehaviour
     private static int bataU = 1, hatU = 1;
 
     /// <summary>
-    /// These start empty, while CreateData writes "0" for each status key. In a session where
-    /// CreateData ran instead of LoadData, the getters return the empty string until a setter or a
-    /// later LoadData fills them.
+    /// These start at "0" to match the value CreateData writes for each status key, so in a session
+    /// where CreateData ran instead of LoadData the getters already return it.
     /// </summary>
-    private static string bata1status = string.Empty,
-        bata2status = string.Empty,
-        bata3status = string.Empty,
-        bata4status = string.Empty,
-        bata5status = string.Empty,
-        bata6status = string.Empty,
-        bata7status = string.Empty,
-        hat1status = string.Empty,
-        hat2status = string.Empty,
-        hat3status = string.Empty,
-        hat4status = string.Empty,
-        hat5status = string.Empty,
-        hat6status = string.Empty,
-        hat7status = string.Empty,
-        hat8status = string.Empty,
-        hat9status = string.Empty;
+    private static string bata1status = "0",
+        bata2status = "0",
+        bata3status = "0",
+        bata4status = "0",
+        bata5status = "0",
+        bata6status = "0",
+        bata7status = "0",
+        hat1status = "0",
+        hat2status = "0",
+        hat3status = "0",
+        hat4status = "0",
+        hat5status = "0",
+        hat6status = "0",
+        hat7status = "0",
+        hat8status = "0",
+        hat9status = "0";
 
     /// <summary>
     /// These start at 1 and 2 to match the mission ids CreateData writes. This keeps the three
