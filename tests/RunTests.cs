@@ -154,6 +154,17 @@ public class RunStartTests
 			Assert.Equal(10f, Play.Hero.currentSpeed);
 			Host.Key(KeyCode.X);
 			Assert.True(Fredcontroler.powerused);
+			// Closed during super speed: the next run still moves forward.
+			Play.Touch("bpause");
+			Play.Touch("bclose");
+			Play.Arrive("main_level");
+			Host.Tap();
+			Play.Until(() => Play.Scene == "stage1", 3);
+			Engine.Frame();
+			play.Run();
+			float x = Play.X;
+			Play.Wait(1);
+			Assert.InRange(Play.X - x, 9.5f, 10.5f);
 		}
 	}
 }
@@ -239,13 +250,16 @@ public class PickupTests
 			Assert.True(Fredcontroler.shielded);
 			Play.Drop("Magnet(Clone)");
 			Assert.Equal(0, HUDScript.pickedPower);
-			Play.Wait(6.7f);
+			// A second magnet while the first is on: the first's end no longer counts.
+			Play.Wait(3);
+			Play.Drop("Magnet(Clone)");
+			// Level 1 of DurationShield: past the 8 s of level 0.
+			Play.Wait(5);
+			Assert.True(Fredcontroler.shielded);
+			Play.Wait(1.7f);
 			Assert.True(Play.Find("magnet").GetComponent<CircleCollider2D>().enabled);
 			Play.Wait(0.3f);
 			Assert.False(Play.Find("magnet").GetComponent<CircleCollider2D>().enabled);
-			// Level 1 of DurationShield: 3 s past the 8 s of level 0.
-			Play.Wait(1.8f);
-			Assert.True(Fredcontroler.shielded);
 		}
 	}
 

@@ -96,20 +96,25 @@ public class ShopTests
 		{
 			for (int i = 0; i < 5; i++)
 				SaveManager.ModifyBigEggBy(1);
-			OpenShop(play, 200);
+			SaveManager.ModifyMagnetBy(1);
+			OpenShop(play, 300);
+			Play.Click("Upgradables");
+			Assert.True(Play.Shows("BuyBigEgg price: sold"));
+			Assert.True(Play.Shows("BuyMagnet price: 200"));
+			Play.Click("BuyBigEgg");
+			// Each level doubles the price shown and paid: 200 at level 1, then 400.
+			Play.Click("BuyMagnet");
+			Play.Click("BuyMagnet");
+			Assert.Equal(5, SaveManager.GetBigEgg());
+			Assert.Equal(2, SaveManager.GetMagnet());
+			Assert.True(Play.Shows("BuyMagnet level: LVL 2") && Play.Shows("BuyMagnet price: 400"));
+			Assert.Equal(100, SaveManager.GetMancareCuleasa());
+			Play.Click("Back");
 			Play.Click("Consumables");
 			Play.Click("BuySpeed");
 			Play.Click("BuyShield");
 			Assert.True(Play.Shows("BuySpeed count: x 1"));
 			Assert.Equal(0, SaveManager.GetShield());
-			Play.Click("Back");
-			Play.Click("Upgradables");
-			Assert.True(Play.Shows("BuyBigEgg price: sold"));
-			Play.Click("BuyBigEgg");
-			Play.Click("BuyMagnet");
-			Assert.Equal(5, SaveManager.GetBigEgg());
-			Assert.Equal(1, SaveManager.GetMagnet());
-			Assert.True(Play.Shows("BuyMagnet level: LVL 1"));
 			Assert.Equal(0, SaveManager.GetMancareCuleasa());
 		}
 	}

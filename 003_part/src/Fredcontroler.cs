@@ -137,6 +137,7 @@ public class Fredcontroler : MonoBehaviour
 		// These are static and outlive a scene reload, so each run must reset them here.
 		isdead = false;
 		sps = false;
+		powerused = false;
 		shielded = false;
 		multi = false;
 		inRevive = false;
@@ -207,7 +208,7 @@ public class Fredcontroler : MonoBehaviour
 			// One-shot request: it is cleared at once so the magnet coroutine starts only once per
 			// request.
 			isMagnetic = false;
-			StartCoroutine(waitmagnet());
+			StartCoroutine("waitmagnet");
 		}
 		
 		if(shielded)
@@ -305,7 +306,7 @@ public class Fredcontroler : MonoBehaviour
 		}
 		if(Input.GetKeyDown(KeyCode.M))
 		{
-			StartCoroutine(waitmagnet());
+			StartCoroutine("waitmagnet");
 		}
 		
 		//VERIFICARE SUPER ATACK
@@ -442,7 +443,6 @@ public class Fredcontroler : MonoBehaviour
 			}
 			else if(shielded)
 			{
-				HUDScript.Instance.IncreaseDino();
 				audio.PlayOneShot(batahit, 1f);
 				p = UnityEngine.Random.Range(0,5);
 				GameObject dispar = (GameObject) Instantiate(cartoonhit[p],fred.transform.position,Quaternion.identity);
@@ -504,6 +504,7 @@ public class Fredcontroler : MonoBehaviour
 				
 				p = UnityEngine.Random.Range(0,5);
 				GameObject asd = (GameObject) Instantiate(cartoonhit[p],fred.transform.position,Quaternion.identity);
+				Destroy (asd,1);
 				
 				HUDScript.Instance.IncreaseDino();
 				HUDScript.Instance.IncreaseDino2();
@@ -610,7 +611,7 @@ public class Fredcontroler : MonoBehaviour
 			HUDScript.Instance.IncreasePU();
 			HUDScript.Instance.PickedPowerUp(other.name);
 			Destroy(other.gameObject);
-			StartCoroutine(waitmagnet());
+			StartCoroutine("waitmagnet");
 		}
 		if(other.name == "Shield(Clone)")
 		{
@@ -630,7 +631,7 @@ public class Fredcontroler : MonoBehaviour
 			HUDScript.Instance.IncreasePU();
 			HUDScript.Instance.PickedPowerUp(other.name);
 			Destroy(other.gameObject);
-			StartCoroutine(waitmultiplier());
+			StartCoroutine("waitmultiplier");
 		}
 		// hasPlayed makes only the first touch count until the current super speed ends.
 		if(other.name == "vartej" && hasPlayed == false)

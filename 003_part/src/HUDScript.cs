@@ -404,7 +404,7 @@ public class HUDScript : MonoBehaviour
             // The counter returns to 0 on every third count or when more than 5 minutes have
             // passed since the last reset.
             if ((PlayerPrefs.GetInt("Inter") % 3 == 0)
-                || (elapsed.Minutes > 5))
+                || (elapsed.TotalMinutes > 5))
             {
                 PlayerPrefs.SetInt("Inter", 0);
                 inter_timer = System.DateTime.Now;
@@ -524,7 +524,7 @@ public class HUDScript : MonoBehaviour
         // Starts the panel at y 15 so MovePowerUpSelection can slide it down to y 8.
         startPowerUps[0].transform.localPosition = new Vector3(0, 15, 0);
 
-        StartCoroutine(MovePowerUpSelection());
+        StartCoroutine("MovePowerUpSelection");
     }
     //Moves menu to the given position
     IEnumerator MoveMenu(Transform menuTransform, float endPosX, float endPosY, float time, bool hide)

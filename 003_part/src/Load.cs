@@ -19,8 +19,9 @@ public class Load : MonoBehaviour {
 
         if(GUI.Button(new Rect(Screen.width-110, Screen.height-60, 100, 50), "Skip >>"))
         {
-            // Each press starts another load of main_menu.
+            // One load of main_menu: the button goes with the first press.
             StartCoroutine("loading");
+            enabled = false;
         }
     }
 

@@ -16,6 +16,11 @@ public class ShopManager : MonoBehaviour {
 	public GameObject[] hstate;
 	public GameObject[] priceh;
 	public Sprite[] states;
+	// Status setters by item number, so equipping one item can save the one it replaces as owned.
+	static System.Action<string>[] bataStatus = {null, SaveManager.SetBata1Status, SaveManager.SetBata2Status, SaveManager.SetBata3Status,
+		SaveManager.SetBata4Status, SaveManager.SetBata5Status, SaveManager.SetBata6Status, SaveManager.SetBata7Status};
+	static System.Action<string>[] hatStatus = {null, SaveManager.SetHat1Status, SaveManager.SetHat2Status, SaveManager.SetHat3Status, SaveManager.SetHat4Status,
+		SaveManager.SetHat5Status, SaveManager.SetHat6Status, SaveManager.SetHat7Status, SaveManager.SetHat8Status, SaveManager.SetHat9Status};
 	static Dictionary <string, int > ap = new Dictionary<string, int>();
 	private string key = "YOUR_BILLING_PUBLIC_KEY";
 	string[] skus = {"com.galvazo.unclefredprehistoric.bundle1", "com.galvazo.unclefredprehistoric.bundle2", "com.galvazo.unclefredprehistoric.bundle3",
@@ -271,6 +276,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((bstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						bstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						bataStatus[i]("1");
 					}
 				}
 				bstate[1].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -310,6 +316,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((bstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						bstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						bataStatus[i]("1");
 					}
 				}
 				bstate[2].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -350,6 +357,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((bstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						bstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						bataStatus[i]("1");
 					}
 				}
 				bstate[3].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -390,6 +398,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((bstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						bstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						bataStatus[i]("1");
 					}
 				}
 				bstate[4].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -430,6 +439,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((bstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						bstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						bataStatus[i]("1");
 					}
 				}
 				bstate[5].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -470,6 +480,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((bstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						bstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						bataStatus[i]("1");
 					}
 				}
 				bstate[6].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -511,6 +522,7 @@ public class ShopManager : MonoBehaviour {
 					if(bstate[i].GetComponent<SpriteRenderer>().sprite == states[2])
 					{
 						bstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						bataStatus[i]("1");
 					}
 				}
 				bstate[7].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -550,6 +562,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((hstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						hstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						hatStatus[i]("1");
 					}
 				}
 				hstate[1].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -589,6 +602,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((hstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						hstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						hatStatus[i]("1");
 					}
 				}
 				hstate[2].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -629,6 +643,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((hstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						hstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						hatStatus[i]("1");
 					}
 				}
 				hstate[3].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -669,6 +684,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((hstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						hstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						hatStatus[i]("1");
 					}
 				}
 				hstate[4].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -709,6 +725,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((hstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						hstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						hatStatus[i]("1");
 					}
 				}
 				hstate[5].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -749,6 +766,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((hstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						hstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						hatStatus[i]("1");
 					}
 				}
 				hstate[6].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -790,6 +808,7 @@ public class ShopManager : MonoBehaviour {
 					if(hstate[i].GetComponent<SpriteRenderer>().sprite == states[2])
 					{
 						hstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						hatStatus[i]("1");
 					}
 				}
 				hstate[7].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -829,6 +848,7 @@ public class ShopManager : MonoBehaviour {
 				{
 					if((hstate[i].GetComponent<SpriteRenderer>().sprite)==states[2]){
 						hstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						hatStatus[i]("1");
 					}
 				}
 				hstate[8].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -870,6 +890,7 @@ public class ShopManager : MonoBehaviour {
 					if(hstate[i].GetComponent<SpriteRenderer>().sprite == states[2])
 					{
 						hstate[i].GetComponent<SpriteRenderer>().sprite = states[1];
+						hatStatus[i]("1");
 					}
 				}
 				hstate[9].GetComponent<SpriteRenderer>().sprite = states[2];
@@ -888,9 +909,9 @@ public class ShopManager : MonoBehaviour {
 
 	void BuyMagnet()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[11] && SaveManager.GetMagnet() < 5)
+		if(SaveManager.GetMancareCuleasa() >= shopPrices[11]*Mathf.Pow(2,SaveManager.GetMagnet()) && SaveManager.GetMagnet() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - shopPrices[11]);
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[11]*Mathf.Pow(2,SaveManager.GetMagnet())));
 			SaveManager.ModifyMagnetBy(1);
 			UpdateShop();
 		}
@@ -898,9 +919,9 @@ public class ShopManager : MonoBehaviour {
 	
 	void BuyDurationShield()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[12] && SaveManager.GetDurationShield() < 5)
+		if(SaveManager.GetMancareCuleasa() >= shopPrices[12]*Mathf.Pow(2,SaveManager.GetDurationShield()) && SaveManager.GetDurationShield() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - shopPrices[12]);
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[12]*Mathf.Pow(2,SaveManager.GetDurationShield())));
 			SaveManager.ModifyDurationShieldBy(1);
 			UpdateShop();
 		}
@@ -908,9 +929,9 @@ public class ShopManager : MonoBehaviour {
 	
 	void BuyDistanceBird()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[13] && SaveManager.GetDistanceBird() < 5)
+		if(SaveManager.GetMancareCuleasa() >= shopPrices[13]*Mathf.Pow(2,SaveManager.GetDistanceBird()) && SaveManager.GetDistanceBird() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - shopPrices[13]);
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[13]*Mathf.Pow(2,SaveManager.GetDistanceBird())));
 			SaveManager.ModifyDistanceBirdBy(1);
 			UpdateShop();
 		}
@@ -918,9 +939,9 @@ public class ShopManager : MonoBehaviour {
 	
 	void BuyMultiplier()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[14] && SaveManager.GetMultiplier() < 5)
+		if(SaveManager.GetMancareCuleasa() >= shopPrices[14]*Mathf.Pow(2,SaveManager.GetMultiplier()) && SaveManager.GetMultiplier() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - shopPrices[14]);
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[14]*Mathf.Pow(2,SaveManager.GetMultiplier())));
 			SaveManager.ModifyMultiplierBy(1);
 			UpdateShop();
 		}
@@ -928,9 +949,9 @@ public class ShopManager : MonoBehaviour {
 	
 	void BuyBigEgg()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[15] && SaveManager.GetBigEgg() < 5)
+		if(SaveManager.GetMancareCuleasa() >= shopPrices[15]*Mathf.Pow(2,SaveManager.GetBigEgg()) && SaveManager.GetBigEgg() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - shopPrices[15]);
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[15]*Mathf.Pow(2,SaveManager.GetBigEgg())));
 			SaveManager.ModifyBigEggBy(1);
 			UpdateShop();
 		}
