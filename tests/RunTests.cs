@@ -159,8 +159,7 @@ public class RunStartTests
 			Play.Touch("bclose");
 			Play.Arrive("main_level");
 			Host.Tap();
-			Play.Until(() => Play.Scene == "stage1", 3);
-			Engine.Frame();
+			Play.Arrive("stage1", 3);
 			play.Run();
 			float x = Play.X;
 			Play.Wait(1);
