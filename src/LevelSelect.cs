@@ -39,8 +39,7 @@ public class LevelSelect : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		object component = GetComponent(typeof(SaveManager));
-		svm = (SaveManager)component;
+		svm = GetComponent<SaveManager>();
 	}
 
 	public virtual void Start()
@@ -55,25 +54,22 @@ public class LevelSelect : MonoBehaviour
 		}
 		if (!swipeCtrl)
 		{
-			object component = gameObject.GetComponent(typeof(SwipeControl));
-			swipeCtrl = (SwipeControl)component;
+			swipeCtrl = gameObject.GetComponent<SwipeControl>();
 		}
-		int num2 = 0;
+		int i = 0;
 		// Level indices run across all four groups in order. Any index below GetLocked() counts as
 		// unlocked, and Levels needs at least that many entries.
-		while (num2 < firstLevels + secondLevels + thirdLevels + fourthLevels)
+		while (i < firstLevels + secondLevels + thirdLevels + fourthLevels)
 		{
-			if (num2 < SaveManager.GetLocked())
+			if (i < SaveManager.GetLocked())
 			{
-				SpriteRenderer component2 = (SpriteRenderer)Levels[num2].GetComponent(typeof(SpriteRenderer));
-				component2.color = Color.white;
+				Levels[i].GetComponent<SpriteRenderer>().color = Color.white;
 			}
 			else
 			{
-				SpriteRenderer component3 = (SpriteRenderer)Levels[num2].GetComponent(typeof(SpriteRenderer));
-				component3.color = Color.red;
+				Levels[i].GetComponent<SpriteRenderer>().color = Color.red;
 			}
-			num2++;
+			i++;
 		}
 	}
 
@@ -102,7 +98,7 @@ public class LevelSelect : MonoBehaviour
 	public virtual void DisplayLoadingScreen(int id)
 	{
 		LoadingScreenHolder.active = true;
-		SpriteRenderer spriteRenderer = (SpriteRenderer)LoadingScreenHolder.GetComponent(typeof(SpriteRenderer));
+		SpriteRenderer spriteRenderer = LoadingScreenHolder.GetComponent<SpriteRenderer>();
 		// Uses the sprite if there is one, otherwise the renderer's material texture, so the
 		// matching array must hold an entry at id.
 		if (spriteRenderer != null)
@@ -110,8 +106,7 @@ public class LevelSelect : MonoBehaviour
 			spriteRenderer.sprite = LoadingScreens[id];
 			return;
 		}
-		Renderer renderer = (Renderer)LoadingScreenHolder.GetComponent(typeof(Renderer));
-		renderer.material.mainTexture = LoadingTextures[id];
+		LoadingScreenHolder.GetComponent<Renderer>().material.mainTexture = LoadingTextures[id];
 	}
 
 	public virtual IEnumerator LoadLevelAfterLoadingScreenWait()
