@@ -175,7 +175,7 @@ public class Fredcontroler : MonoBehaviour
 			}
 		}
 		
-		grounded = Physics2D.OverlapCircle(groundCheck.position, groundRadius, (int)whatIsGround);
+		grounded = Physics2D.OverlapCircle(groundCheck.position, groundRadius, whatIsGround);
 
 		anim.SetBool("ground",grounded);
 		anim.SetFloat("vSpeed",rigidbody2D.velocity.y);
@@ -503,8 +503,8 @@ public class Fredcontroler : MonoBehaviour
 				audio.PlayOneShot(batahit, 1f);
 				
 				p = UnityEngine.Random.Range(0,5);
-				GameObject asd = (GameObject) Instantiate(cartoonhit[p],fred.transform.position,Quaternion.identity);
-				Destroy (asd,1);
+				GameObject dispar = (GameObject) Instantiate(cartoonhit[p],fred.transform.position,Quaternion.identity);
+				Destroy (dispar,1);
 				
 				HUDScript.Instance.IncreaseDino();
 				HUDScript.Instance.IncreaseDino2();
