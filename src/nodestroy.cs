@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class nodestroy : MonoBehaviour {
 
-		private static nodestroy instance2 = null;
+		private static nodestroy instance = null;
 		public static nodestroy Instance {
 				get {
-						return instance2;
+						return instance;
 				}
 		}
 	/// <summary>
@@ -14,19 +14,19 @@ public class nodestroy : MonoBehaviour {
 	void Awake ()
 	{
 		Time.timeScale = 1;
-		GameObject diing = GameObject.Find ("GameMusic");
+		GameObject musica = GameObject.Find ("GameMusic");
 		
 		// The other music object is removed first so two tracks never play together.
-		if (diing) {
-			Destroy (diing);
+		if (musica) {
+			Destroy (musica);
 				}
 				// A second copy loaded with a new scene destroys itself and keeps the persistent
 				// one.
-				if (instance2 != null && instance2 != this) {
+				if (instance != null && instance != this) {
 						Destroy (this.gameObject);
 						return;
 		} else {
-						instance2 = this;
+						instance = this;
 				}
 				DontDestroyOnLoad (this.gameObject);
 		}
