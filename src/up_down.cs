@@ -7,8 +7,8 @@ public class up_down : MonoBehaviour {
 
 
 
-	private float wallLeft;
-	private float wallRight;
+	private float wallBottom;
+	private float wallTop;
 	private Vector3 walkAmount;
 	private float startpos;
 	public float walkSpeed = 2;
@@ -20,8 +20,8 @@ public class up_down : MonoBehaviour {
 	void Start () {
 		// Bounds come from the starting Y, so moving the object at runtime does not shift them.
 		startpos=transform.position.y;
-		wallLeft = startpos - margini;
-		wallRight = startpos + margini;
+		wallBottom = startpos - margini;
+		wallTop = startpos + margini;
 	}
 	
 
@@ -30,12 +30,12 @@ public class up_down : MonoBehaviour {
 		walkAmount.y = walkingDirection * walkSpeed * Time.deltaTime;
 		// The edge is checked before moving, so the object may overshoot by up to one frame's
 		// step.
-		if (walkingDirection > 0 && transform.position.y >= wallRight) {
+		if (walkingDirection > 0 && transform.position.y >= wallTop) {
 			walkingDirection = -1;
 			transform.localScale = transform.localScale;
 
 		}
-		else if (walkingDirection < 0 && transform.position.y <= wallLeft) {
+		else if (walkingDirection < 0 && transform.position.y <= wallBottom) {
 			walkingDirection = 1;
 			transform.localScale = transform.localScale;
 		}
