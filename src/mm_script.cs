@@ -123,7 +123,7 @@ public class mm_script : MonoBehaviour {
 			StartCoroutine("rotateCogs");
 			// The shop panel starts at the lifted position so the drop lerp slides it down into
 			// view.
-			elements[1].transform.GetChild(2).transform.position=new Vector3(10,12,-2);
+			elements[1].transform.GetChild(2).transform.position=lift_menu_position;
 			elements[1].transform.GetChild (4).transform.position = new Vector3 (5.5f, -1, 0);
 			AdmobAd.Instance().LoadInterstitialAd();
 			Debug.Log("incarca");
