@@ -121,8 +121,7 @@ public class Fredcontroler : MonoBehaviour
 	{
 		Handheld.StopActivityIndicator();
 
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// The run starts frozen. Physics and scaled waits run only once timeScale is set back to
 		// 1, as getReady does.
 		Time.timeScale = 0;
