@@ -1494,22 +1494,22 @@ public class SaveManager : MonoBehaviour
     /// Stores the slot's progress value as given. The value is not reset when the slot's mission id
     /// changes, so callers set both.
     /// </summary>
-    public static void SetMisiune1Data(int id)
+    public static void SetMisiune1Data(int data)
     {
-        mission1Data = id;
-        PlayerPrefs.SetInt("Misiune1Data", id);
+        mission1Data = data;
+        PlayerPrefs.SetInt("Misiune1Data", data);
         PlayerPrefs.Save();
     }
-    public static void SetMisiune2Data(int id)
+    public static void SetMisiune2Data(int data)
     {
-        mission2Data = id;
-        PlayerPrefs.SetInt("Misiune2Data", id);
+        mission2Data = data;
+        PlayerPrefs.SetInt("Misiune2Data", data);
         PlayerPrefs.Save();
     }
-    public static void SetMisiune3Data(int id)
+    public static void SetMisiune3Data(int data)
     {
-        mission3Data = id;
-        PlayerPrefs.SetInt("Misiune3Data", id);
+        mission3Data = data;
+        PlayerPrefs.SetInt("Misiune3Data", data);
         PlayerPrefs.Save();
     }
     /// <summary>
@@ -1555,18 +1555,18 @@ public class SaveManager : MonoBehaviour
         PlayerPrefs.SetInt("Sfx", sfx);
         PlayerPrefs.Save();
     }
-    public static void SetLocked(int binar)
+    public static void SetLocked(int level)
     {
-        locked = binar;
+        locked = level;
         PlayerPrefs.SetInt("Locked", locked);
         PlayerPrefs.Save();
     }
     /// <summary>
     /// Stores the level number as given. Levels start at 1 by default.
     /// </summary>
-    public static void SetCurrentLVL(int binar)
+    public static void SetCurrentLVL(int level)
     {
-        currentLVL = binar;
+        currentLVL = level;
         PlayerPrefs.SetInt("CurrentLVL", currentLVL);
         PlayerPrefs.Save();
     }
