@@ -909,9 +909,10 @@ public class ShopManager : MonoBehaviour {
 
 	void BuyMagnet()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[11]*Mathf.Pow(2,SaveManager.GetMagnet()) && SaveManager.GetMagnet() < 5)
+		int price = (int)(shopPrices[11]*Mathf.Pow(2,SaveManager.GetMagnet()));
+		if(SaveManager.GetMancareCuleasa() >= price && SaveManager.GetMagnet() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[11]*Mathf.Pow(2,SaveManager.GetMagnet())));
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - price);
 			SaveManager.ModifyMagnetBy(1);
 			UpdateShop();
 		}
@@ -919,9 +920,10 @@ public class ShopManager : MonoBehaviour {
 	
 	void BuyDurationShield()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[12]*Mathf.Pow(2,SaveManager.GetDurationShield()) && SaveManager.GetDurationShield() < 5)
+		int price = (int)(shopPrices[12]*Mathf.Pow(2,SaveManager.GetDurationShield()));
+		if(SaveManager.GetMancareCuleasa() >= price && SaveManager.GetDurationShield() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[12]*Mathf.Pow(2,SaveManager.GetDurationShield())));
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - price);
 			SaveManager.ModifyDurationShieldBy(1);
 			UpdateShop();
 		}
@@ -929,9 +931,10 @@ public class ShopManager : MonoBehaviour {
 	
 	void BuyDistanceBird()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[13]*Mathf.Pow(2,SaveManager.GetDistanceBird()) && SaveManager.GetDistanceBird() < 5)
+		int price = (int)(shopPrices[13]*Mathf.Pow(2,SaveManager.GetDistanceBird()));
+		if(SaveManager.GetMancareCuleasa() >= price && SaveManager.GetDistanceBird() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[13]*Mathf.Pow(2,SaveManager.GetDistanceBird())));
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - price);
 			SaveManager.ModifyDistanceBirdBy(1);
 			UpdateShop();
 		}
@@ -939,9 +942,10 @@ public class ShopManager : MonoBehaviour {
 	
 	void BuyMultiplier()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[14]*Mathf.Pow(2,SaveManager.GetMultiplier()) && SaveManager.GetMultiplier() < 5)
+		int price = (int)(shopPrices[14]*Mathf.Pow(2,SaveManager.GetMultiplier()));
+		if(SaveManager.GetMancareCuleasa() >= price && SaveManager.GetMultiplier() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[14]*Mathf.Pow(2,SaveManager.GetMultiplier())));
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - price);
 			SaveManager.ModifyMultiplierBy(1);
 			UpdateShop();
 		}
@@ -949,9 +953,10 @@ public class ShopManager : MonoBehaviour {
 	
 	void BuyBigEgg()
 	{
-		if(SaveManager.GetMancareCuleasa() >= shopPrices[15]*Mathf.Pow(2,SaveManager.GetBigEgg()) && SaveManager.GetBigEgg() < 5)
+		int price = (int)(shopPrices[15]*Mathf.Pow(2,SaveManager.GetBigEgg()));
+		if(SaveManager.GetMancareCuleasa() >= price && SaveManager.GetBigEgg() < 5)
 		{
-			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - (int)(shopPrices[15]*Mathf.Pow(2,SaveManager.GetBigEgg())));
+			SaveManager.SetMancareCuleasa(SaveManager.GetMancareCuleasa() - price);
 			SaveManager.ModifyBigEggBy(1);
 			UpdateShop();
 		}
