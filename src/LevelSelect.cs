@@ -30,12 +30,7 @@ public class LevelSelect : MonoBehaviour
 
 	public GameObject LoadingScreenHolder;
 
-	public float loadingScreenTimer;
-
-	public LevelSelect()
-	{
-		loadingScreenTimer = 2f;
-	}
+	public float loadingScreenTimer = 2f;
 
 	public virtual void Awake()
 	{
@@ -210,9 +205,5 @@ public class LevelSelect : MonoBehaviour
 			SwipeControl.selected = false;
 			StartCoroutine(LoadLevelAfterLoadingScreenWait());
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
